@@ -69,6 +69,8 @@ public static class Program
 		add<AudioSource>(c.gameObject);
 		c.vin = make("vin", golfer);
 		c.mail = make("mail", golfer);
+		add<Renderer>(c.vin);
+		add<Renderer>(c.mail);
 		var cam = make("Main Camera", null, 0, 12, -50);
 		add<Camera>(cam);
 		b.auto_aim = add<AutoAim>(cam);
@@ -76,9 +78,8 @@ public static class Program
 		for (int i = 0; i < 3; i++)
 		{
 			var set = make("bag" + (i + 1), b.club_bag);
-			make("putter", set);
-			make("wood", set);
-			make("iron", set);
+			add<Renderer>(set);
+			foreach (var club in new[] { "putter", "wood", "iron" }) add<Renderer>(make(club, set));
 		}
 		string[] holes = { "par3_1", "par4_1", "par5_1", "par3_2", "par4_2", "par5_2", "par3_3", "par4_3", "par5_3" };
 		for (int i = 0; i < 9; i++)
@@ -90,6 +91,8 @@ public static class Program
 		b.point1 = make("point1", b.flag1.transform.parent.gameObject, 0, 0, 500);
 		b.flag2 = make("flag2", make("green2"), 300, 0, 500);
 		b.point2 = make("point2", b.flag2.transform.parent.gameObject, 300, 0, 500);
+		add<Renderer>(b.flag1);
+		add<Renderer>(b.flag2);
 		collider("hole", b.flag1, true, 0, 500);
 		collider("hole", b.flag2, true, 300, 500);
 		collider("Terrain", null, false, 0, 0);
@@ -112,8 +115,9 @@ public static class Program
 		add<Renderer>(b.pb_pb_bg);
 		b.pb_pb.SetActive(false);
 		b.pb_pb_bg.SetActive(false);
-		b.idle_transform_banda = make("idle_transform_banda", golfer);
+		b.idle_transform_banda = make("idle_transform_banda", null, -3, 0, 0);
 		b.gaind = make("gaind", golfer);
+		add<Renderer>(b.gaind);
 		b.ball_pre = make("ball_pre", prefabs);
 		var ball = add<ball_script>(b.ball_pre);
 		add<Rigidbody>(b.ball_pre);

@@ -154,7 +154,7 @@ public class banda : MonoBehaviour {
 				}
 
 				// Inside a club set the middle child is the default club; the order of children 0
-				// and 2 is relied on by Start and ball_stop_func.
+				// and 2 is relied on by ball_stop_func.
 				clubs.transform.GetChild(0).gameObject.SetActive (false);
 				clubs.transform.GetChild(1).gameObject.SetActive (true);
 				clubs.transform.GetChild(2).gameObject.SetActive (false);
@@ -248,6 +248,8 @@ public class banda : MonoBehaviour {
 				// A fresh wind strength between 0 and 6.1 is drawn each time input is enabled, so
 				// it changes every shot.
 				wind = Random.Range(0f,6.1f);
+				wind_dir_var = Random.Range(0,2);
+				wind_dir = wind_dir_var == 1;
 				auto_aim.one_item = false;
 				auto_aim.target = ball.transform;
 				auto_aim.distance = 50;
@@ -423,58 +425,19 @@ public class banda : MonoBehaviour {
 		}
 
 		//Initialization
-		public virtual IEnumerator Start() {
-				club_orignal_set ();
-
-				if(distance > 180 && !panga && shots > 0) {
-						ischip = true;
-						clubs.transform.GetChild(0).gameObject.SetActive (false);
-						clubs.transform.GetChild(1).gameObject.SetActive (false);
-						clubs.transform.GetChild(2).gameObject.SetActive (true);
-				}
-
-				// On reaching putting range for the first time, this switches to club child 0.
-				// pre_put_state keeps this from repeating on the same hole.
-				if(distance < 180 && !pre_put_state && !panga) {
-						pre_put_state = true;
-						clubs.transform.GetChild(0).gameObject.SetActive (true);
-						clubs.transform.GetChild(1).gameObject.SetActive (false);
-						clubs.transform.GetChild(2).gameObject.SetActive (false);
-						kaala_time_temp = 1;
-						fin = true;
-            fin_fout = true;
-						yield return new WaitForSeconds (0.8f);
-						anim.SetBool("pre_put", false);
-						anim.SetBool ("shot", false);
-						anim.SetBool ("chip_shot", false);
-						anim.SetBool ("p_shot", false);
-						anim.SetBool ("my_bad", false);
-					
-						anim.SetBool("idle", true);
-						state = game_state.input_state;
-						call_state_function();
-				} else {
-						kaala_time_temp = 1.5f;
-						fin = true;
-            fin_fout = true;
-						yield return new WaitForSeconds (0.8f);
-						anim.SetBool("my_bad", false);
-						anim.SetBool("idle", true);	
-						anim.SetBool ("shot", false);
-						anim.SetBool ("chip_shot", false);
-						anim.SetBool ("p_shot", false);
-						state = game_state.input_state;
-						call_state_function();
-				}
-
-				panga = false;
+		public virtual void Start() {
+				game_helper();
+				// Each hole object is named parP_N, P being its par.
+				par_num = int.Parse(hole_trans[hole].name.Substring(3, 1));
+				state = game_state.tee_put;
+				call_state_function();
 		}
 
 		public virtual IEnumerator ball_stop_func() {
 				PlayerPrefs.SetInt ("fplay", 1);
 				
-				// This mirrors Start's club selection: child 2 is chosen for long shots after the
-				// first. Penalty respawns (panga) skip the club change.
+				// Child 2 is chosen for long shots after the first. Penalty respawns (panga) skip
+				// the club change.
 				if(distance > 180 && !panga && shots > 0) {
 						ischip = true;
 						clubs.transform.GetChild(0).gameObject.SetActive (false);
