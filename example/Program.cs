@@ -245,7 +245,7 @@ public static class Program
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) continue;
 			try { run(words); }
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is NullReferenceException)
+			catch (Exception e)
 			{
 				Console.WriteLine("cannot do \"" + line + "\": " + e.Message);
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
@@ -43,4 +44,12 @@ static class Game
 	public static string After(string output, string marker) { return output.Substring(output.LastIndexOf(marker)); }
 
 	public static int Count(string output, string text) { return output.Split(text).Length - 1; }
+
+	// The vector after the word in the last shown line that starts with the object's name.
+	public static float[] Vector(string output, string name, string word)
+	{
+		var line = output.Split('\n').Last(l => l.StartsWith(name + " at "));
+		var text = line.Substring(line.IndexOf(word + " (") + word.Length + 2);
+		return text.Substring(0, text.IndexOf(')')).Split(", ").Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+	}
 }

@@ -122,7 +122,7 @@ public class MenuTests
 	public void M12_setup_navigation_before_and_after_the_first_play()
 	{
 		var output = Play(play, "click 900 70", "show", next, next, next, next, "show", next, "show", escape, "show", back, "show",
-			next, "type Golfer", next, "anim ball_ins 1", "wait 20", "click 640 40", "wait 0.1", "click 935 325", "wait 0.1",
+			play, next, next, next, next, next, "type Golfer", next, "anim ball_ins 1", "wait 20", "click 640 40", "click 935 325",
 			play, "click 900 70", "show", next, "show");
 		var shows = output.Split("gravity");
 		Assert.Contains("texture sel_character_tex", shows[0]);
