@@ -124,7 +124,9 @@ public static class Program
 		ball.water_fountain = make("water_fountain", prefabs);
 		ball.water_splash = make("water_splash", prefabs);
 		b.panga_display = make("panga_display", prefabs);
-		make("0", b.panga_display);
+		var banner = make("0", b.panga_display);
+		add<TextMesh>(banner);
+		add<panga_text>(banner);
 		b.con_display = make("con_display", prefabs);
 		fill_placeholders();
 	}
@@ -137,10 +139,12 @@ public static class Program
 			var r = o.GetComponent<Renderer>();
 			var body = o.GetComponent<Rigidbody>();
 			var anim = o.GetComponent<Animator>();
-			if (r == null && body == null && anim == null && o.GetComponent<Camera>() == null && !o.name.EndsWith("(Clone)")) continue;
+			var text = o.GetComponent<TextMesh>();
+			if (r == null && body == null && anim == null && text == null && o.GetComponent<Camera>() == null && !o.name.EndsWith("(Clone)")) continue;
 			var line = o.name + " at " + o.transform.position + " rot " + o.transform.eulerAngles + " scale " + o.transform.localScale;
 			if (r is SpriteRenderer) line += " sprite " + ((SpriteRenderer)r).sprite?.name;
 			else if (r != null && r.material.mainTexture != null) line += " texture " + r.material.mainTexture.name;
+			if (text != null) line += " text \"" + text.text + "\"";
 			if (body != null) line += " force " + body.force + " drag " + body.drag.ToString("F1") + " " + body.constraints;
 			if (anim != null) line += " state " + anim.GetCurrentAnimatorStateInfo(0).name;
 			Console.WriteLine(line);

@@ -26,6 +26,7 @@ namespace UnityEngine
 	public class Material : Object { public Color color = new Color(1, 1, 1, 1); public Texture mainTexture; }
 	public class Texture : Object { public int width, height; }
 	public class Sprite : Object { }
+	public class TextMesh : Component { public string text; }
 	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour

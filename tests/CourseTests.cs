@@ -111,7 +111,7 @@ public class CourseTests
 		var shows = output.Split("gravity");
 		Assert.Contains("water_fountain(Clone) at (100.00, 20.00, 250.00)", shows[0]);
 		Assert.Contains("water_splash(Clone) at (100.00, 20.00, 250.00)", shows[0]);
-		Assert.Contains("panga_display(Clone)", shows[0]);
+		Assert.Contains("0 at (0.00, 0.00, 0.00) rot (0.00, 0.00, 0.00) scale (1.00, 1.00, 1.00) text \"DROWN IN WATER\"", shows[0]);
 		Assert.DoesNotContain("ball_pre", shows[0]);
 		Assert.Contains("audio: golfer plays water_sound once", shows[0]);
 		Assert.Contains("audio: golfer plays little_unlucky once", shows[1]);
@@ -127,7 +127,7 @@ public class CourseTests
 	{
 		var output = Play(S(tee_off, shot, "ball -200 20 250", "hit range", "wait 0.1", "show", "wait 16", "show", hole_in_one, "wait 6", "show"));
 		var shows = output.Split("gravity");
-		Assert.Contains("panga_display(Clone)", shows[0]);
+		Assert.Contains("text \"OUT OF BOUNDRY\"", shows[0]);
 		Assert.Contains("audio: golfer plays ob_sound once", shows[0]);
 		Assert.DoesNotContain("ball_pre", shows[0]);
 		Assert.Contains("ball_pre(Clone) at (0.00, 1.32, 0.00)", shows[1]);
