@@ -74,6 +74,7 @@ public static class Program
 		var cam = make("Main Camera", null, 0, 12, -50);
 		add<Camera>(cam);
 		b.auto_aim = add<AutoAim>(cam);
+		b.auto_aim.heightDamping = 2;
 		b.club_bag = make("club_bag", golfer);
 		for (int i = 0; i < 3; i++)
 		{

@@ -22,7 +22,6 @@ public class AutoAim : MonoBehaviour
   		
   		//calculate the current rotation angle
   		float wantedRotationAngle = target.eulerAngles.y;
-  		// Height eases at a fixed rate of one per second; rotationDamping affects only the yaw.
   		float wantedHeight = target.position.y + height;
   		
   		float currentRotationAngle = transform.eulerAngles.y;
@@ -36,7 +35,7 @@ public class AutoAim : MonoBehaviour
   			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		}
   		// Damp the height
-  	  	currentHeight = Mathf.Lerp(currentHeight, wantedHeight, Time.deltaTime);
+  	  	currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		
   		// Convert the angle into a rotation
   		Quaternion currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);

@@ -54,7 +54,7 @@ public class ball_script : MonoBehaviour {
       banda.ball_hole = true;
   }
   
-  void OnCollisonExit(Collision other)
+  void OnCollisionExit(Collision other)
   {
     isgrounded = false;
   }

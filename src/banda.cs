@@ -728,8 +728,8 @@ public class banda : MonoBehaviour {
 			    // par.
 			    score[hole] = shots - par_num;
 			    tscore = 0;
-			    // The penalty totals are added to, not reset, so each call adds the full arrays to
-			    // the totals again.
+			    tob_count = 0;
+			    twh_count = 0;
 			    for(int i = 0; i < 9; i++) {
 			        tscore += score[i];
 			        tob_count += ob_array[i];
@@ -797,6 +797,8 @@ public class banda : MonoBehaviour {
 								if(ischip)	audio.PlayOneShot(iron_shot_audio);
 								else 	audio.PlayOneShot(wooden_shot_audio);							
 						}
+						is_putter = false;
+						Physics.gravity = new Vector3 (0, -9.81f, 0);
 						ball.rigidbody.AddForce(dir.x*2000*uni_power_factor, 5000f, dir.z*2000*uni_power_factor);
 						ball.rigidbody.AddForce(turn_dir * 7 * force.x);
 
@@ -814,8 +816,7 @@ public class banda : MonoBehaviour {
 						call_state_function();
 				} else {
 						is_putter = true;
-						// Gravity is changed for the whole scene on a putt; nothing in this class
-						// sets it back.
+						// Gravity is changed for the whole scene on a putt; a long shot sets it back.
 						Physics.gravity = new Vector3 (0, -50, 0);
 						if(PlayerPrefs.GetInt("sound") == 0) {
 								audio.PlayOneShot(putter_shot_audio);

@@ -71,7 +71,8 @@ public class CourseTests
 	public void C4_swing_hits_long_shots_with_wind_and_putts_and_ignores_short_or_downward_swipes()
 	{
 		var output = Play(S(tee_off, "swipe 640 600 640 570 1", "swipe 640 300 640 600 1", "anim value 1", "wait 0.1", "show",
-			"swipe 640 600 640 300 5", "wait 0.1", "show", "wait 3", "show", rest(0, 400), "show", shot, "show"));
+			"swipe 640 600 640 300 5", "wait 0.1", "show", "wait 3", "show", rest(0, 400), "show", shot, "show",
+			rest(0, 100), shot, rest(0, 250), "show"));
 		var shows = output.Split("gravity");
 		Assert.DoesNotContain("shot_audio", shows[0]);
 		Assert.Contains("label \"Shots : 0\"", shows[0]);
@@ -87,12 +88,16 @@ public class CourseTests
 		Assert.Contains("label \"Shots : 1\"", shows[3]);
 		Assert.Contains("audio: golfer plays putter_shot_audio once", shows[4]);
 		Assert.StartsWith(" (0.00, -50.00, 0.00)", shows[5]);
+		Assert.Contains("iron_shot_audio", shows[5]);
+		Assert.Contains("drag 1.5", shows[5]);
+		Assert.StartsWith(" (0.00, -9.81, 0.00)", shows[6]);
 	}
 
 	[Fact]
 	public void C5_ball_at_rest_freezes_and_sets_up_the_next_club()
 	{
-		var output = Play(S(tee_off, shot, "ball 0 0 250", "hit Terrain", "wait 0.02", "show", "wait 1", "show", shot, rest(0, 420), "show"));
+		var output = Play(S(tee_off, shot, "ball 0 0 250", "hit Terrain", "wait 0.02", "show", "wait 1", "show", shot, rest(0, 420), "show",
+			"hit bunker", "ball 0 50 420", "wait 0.02", "show"));
 		var shows = output.Split("gravity");
 		Assert.Contains("drag 1.5 FreezeAll", shows[0]);
 		Assert.Contains("\niron at", shows[1]);
@@ -101,6 +106,7 @@ public class CourseTests
 		Assert.Contains("iron_shot_audio", shows[2]);
 		Assert.Contains("\nputter at", shows[2]);
 		Assert.Contains("label \"5.3 YD\"", shows[2]);
+		Assert.Contains("drag 0.0", shows[3]);
 	}
 
 	[Fact]
@@ -125,7 +131,7 @@ public class CourseTests
 	[Fact]
 	public void C7_out_of_bounds_lays_a_new_ball_and_counts_it()
 	{
-		var output = Play(S(tee_off, shot, "ball -200 20 250", "hit range", "wait 0.1", "show", "wait 16", "show", hole_in_one, "wait 6", "show"));
+		var output = Play(S(tee_off, shot, "ball -200 20 250", "hit range", "wait 0.1", "show", "wait 16", "show", hole_in_one, "wait 6", "show", "hit Terrain", "wait 6", "show"));
 		var shows = output.Split("gravity");
 		Assert.Contains("text \"OUT OF BOUNDRY\"", shows[0]);
 		Assert.Contains("audio: golfer plays ob_sound once", shows[0]);
@@ -133,6 +139,7 @@ public class CourseTests
 		Assert.Contains("ball_pre(Clone) at (0.00, 1.32, 0.00)", shows[1]);
 		Assert.Contains("label \"1\" scorecard_white (314, 470, 85, 55)", shows[2]);
 		Assert.Contains("label \"1\" scorecard_white (1070, 470, 132, 55)", shows[2]);
+		Assert.Contains("label \"1\" scorecard_white (1070, 470, 132, 55)", shows[3]);
 	}
 
 	[Fact]
@@ -194,11 +201,12 @@ public class CourseTests
 	[Fact]
 	public void O1_camera_trails_the_ball_and_turns_while_it_flies()
 	{
-		var output = Play(S(tee_off, "show", shot, "ball 0 50 300", "wait 1", "show"));
+		var output = Play(S(tee_off, "show", shot, "ball 0 50 300", "wait 0.5", "show", "wait 0.5", "show"));
 		var shows = output.Split("gravity");
 		var camera = Vector(shows[0], "Main Camera", "at");
 		Assert.Equal(new[] { 0f, 13.32f, -50f }, camera);
-		var flying = Vector(shows[1], "Main Camera", "rot")[1];
+		Assert.InRange(Vector(shows[1], "Main Camera", "at")[1], 44.5f, 45.5f);
+		var flying = Vector(shows[2], "Main Camera", "rot")[1];
 		Assert.InRange(flying, 10, 45);
 	}
 
