@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum RigidbodyConstraints { None, FreezeAll }
 	public enum KeyCode { None, Escape }
-	public enum AndroidActivityIndicatorStyle { DontShow, Large }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public class Rigidbody : Component
 	{
