@@ -165,6 +165,15 @@ public static class Program
 		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
 	}
 
+	// The frame of the release, then the next one.
+	static void release(float x, float y)
+	{
+		input(false, false, true, x, y);
+		Engine.frame_once();
+		input(false, false, false, x, y);
+		Engine.frame_once();
+	}
+
 	static void run(string[] w)
 	{
 		Func<int, float> f = i => float.Parse(w[i], CultureInfo.InvariantCulture);
@@ -173,20 +182,14 @@ public static class Program
 			case "click":
 				input(true, true, false, f(1), f(2));
 				Engine.frame_once();
-				input(false, false, true, f(1), f(2));
-				Engine.frame_once();
-				input(false, false, false, f(1), f(2));
-				Engine.frame_once();
+				release(f(1), f(2));
 				break;
 			case "swipe":
 				input(true, true, false, f(1), f(2));
 				Engine.frame_once();
 				input(false, true, false, f(3), f(4));
 				Engine.wait(f(5));
-				input(false, false, true, f(3), f(4));
-				Engine.frame_once();
-				input(false, false, false, f(3), f(4));
-				Engine.frame_once();
+				release(f(3), f(4));
 				break;
 			case "type":
 				GUI.typed = string.Join(" ", w.Skip(1));
