@@ -135,7 +135,7 @@ public static class Program
 	static void show()
 	{
 		foreach (var line in GUI.drawn) Console.WriteLine(line);
-		foreach (var o in Engine.all(true).Where(o => o.activeInHierarchy))
+		foreach (var o in Engine.all(true))
 		{
 			var r = o.GetComponent<Renderer>();
 			var body = o.GetComponent<Rigidbody>();
@@ -205,7 +205,7 @@ public static class Program
 				Engine.wait(f(1));
 				break;
 			case "anim":
-				Engine.all(true).SelectMany(o => o.components).OfType<Animator>().First().SetFloat(w[1], f(2));
+				Engine.live<Animator>().First().SetFloat(w[1], f(2));
 				break;
 			case "ball":
 				foreach (var c in contacts) Engine.send(ball(), "OnCollisionExit", c);
@@ -243,8 +243,9 @@ public static class Program
 		// While the ball rests on a collider, the physics reports the contact each frame.
 		Engine.physics = () =>
 		{
-			if (ball() == null) contacts = new Collision[0];
-			foreach (var c in contacts) Engine.send(ball(), "OnCollisionStay", c);
+			var b = ball();
+			if (b == null) contacts = new Collision[0];
+			foreach (var c in contacts) Engine.send(b, "OnCollisionStay", c);
 		};
 		Engine.load("menu");
 		string line;

@@ -82,14 +82,23 @@ namespace UnityEngine
 			return c;
 		}
 
+		static MethodInfo method(object target, string name, int count)
+		{
+			return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == count);
+		}
+
 		// Calls a magic method by name, public or private; an exception is logged, as Unity does, and play goes on.
 		public static object call(object target, string name, params object[] args)
 		{
-			var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
-			if (m == null) return null;
+			var m = method(target, name, args.Length);
+			return m == null ? null : invoke(target, m, args);
+		}
+
+		static object invoke(object target, MethodInfo m, object[] args)
+		{
 			try { return m.Invoke(target, args); }
-			catch (TargetInvocationException e) { report(target, name, e.InnerException); return null; }
+			catch (TargetInvocationException e) { report(target, m.Name, e.InnerException); return null; }
 		}
 
 		static void report(object target, string name, Exception e)
@@ -101,11 +110,12 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (var c in o.components.ToArray())
-				if (c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(x => x.Name == name && x.GetParameters().Length == 1))
-				{
-					received = true;
-					call(c, name, arg);
-				}
+			{
+				var m = method(c, name, 1);
+				if (m == null) continue;
+				received = true;
+				invoke(c, m, new[] { arg });
+			}
 			return received;
 		}
 
