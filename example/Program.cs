@@ -40,6 +40,23 @@ public static class Program
 				}
 	}
 
+	// The golfers' materials are assets: one set for the whole run, worn in the menu and the course alike.
+	static readonly Material mail_top_mat = new Material { name = "mail_top_mat" }, mail_bottom_mat = new Material { name = "mail_bottom_mat" },
+		vincent_mat = new Material { name = "vincent_mat" };
+
+	static GameObject wear(GameObject o, Material m)
+	{
+		add<Renderer>(o).material = m;
+		return o;
+	}
+
+	// mail, in its top and its bottom, then vin, under the parent.
+	static void golfers(GameObject parent)
+	{
+		wear(make("mail_bottom", wear(make("mail", parent), mail_top_mat)), mail_bottom_mat);
+		wear(make("vin", parent), vincent_mat);
+	}
+
 	static void build_menu()
 	{
 		var m = make("menu");
@@ -47,11 +64,10 @@ public static class Program
 		add<AudioSource>(m);
 		script.characters = make("characters");
 		add<ObjectRotator>(script.characters).y = 1;
-		script.mail_top_mat = new Material { name = "mail_top_mat" };
-		script.mail_bottom_mat = new Material { name = "mail_bottom_mat" };
-		script.vincent_mat = new Material { name = "vincent_mat" };
-		add<Renderer>(make("mail", script.characters)).material = script.mail_top_mat;
-		add<Renderer>(make("vin", script.characters)).material = script.vincent_mat;
+		script.mail_top_mat = mail_top_mat;
+		script.mail_bottom_mat = mail_bottom_mat;
+		script.vincent_mat = vincent_mat;
+		golfers(script.characters);
 		script.background = make("background");
 		add<SpriteRenderer>(script.background);
 		fill_placeholders();
@@ -67,10 +83,9 @@ public static class Program
 		add<AudioSource>(golfer);
 		var c = add<controller>(make("controller"));
 		add<AudioSource>(c.gameObject);
-		c.vin = make("vin", golfer);
-		c.mail = make("mail", golfer);
-		add<Renderer>(c.vin);
-		add<Renderer>(c.mail);
+		golfers(golfer);
+		c.mail = golfer.transform.GetChild(0).gameObject;
+		c.vin = golfer.transform.GetChild(1).gameObject;
 		var cam = make("Main Camera", null, 0, 12, -50);
 		add<Camera>(cam);
 		b.auto_aim = add<AutoAim>(cam);
@@ -92,6 +107,8 @@ public static class Program
 		b.point1 = make("point1", b.flag1.transform.parent.gameObject, 0, 0, 500);
 		b.flag2 = make("flag2", make("green2"), 300, 0, 500);
 		b.point2 = make("point2", b.flag2.transform.parent.gameObject, 300, 0, 500);
+		// par4 plays every hole to flag1, so its scene keeps green2 hidden.
+		b.flag2.transform.parent.gameObject.SetActive(Application.loadedLevelName != "par4");
 		add<Renderer>(b.flag1);
 		add<Renderer>(b.flag2);
 		collider("hole", b.flag1, true, 0, 500);
@@ -116,7 +133,8 @@ public static class Program
 		add<Renderer>(b.pb_pb_bg);
 		b.pb_pb.SetActive(false);
 		b.pb_pb_bg.SetActive(false);
-		b.idle_transform_banda = make("idle_transform_banda", null, -3, 0, 0);
+		// Beside the ball that the camera trails in the input state: (-3, 0, 0) at hole 1.
+		b.idle_transform_banda = make("idle_transform_banda", cam, -3, 12, 0);
 		b.gaind = make("gaind", golfer);
 		add<Renderer>(b.gaind);
 		b.ball_pre = make("ball_pre", prefabs);
@@ -211,6 +229,9 @@ public static class Program
 				foreach (var c in contacts) Engine.send(ball(), "OnCollisionExit", c);
 				contacts = new Collision[0];
 				ball().transform.position = new Vector3(f(1), f(2), f(3));
+				break;
+			case "spin":
+				ball().rigidbody.angularVelocity = new Vector3(f(1), 0, 0);
 				break;
 			case "hit":
 				var col = Engine.find(w[1]).GetComponent<Collider>();

@@ -96,17 +96,19 @@ public class CourseTests
 	[Fact]
 	public void C5_ball_at_rest_freezes_and_sets_up_the_next_club()
 	{
-		var output = Play(S(tee_off, shot, "ball 0 0 250", "hit Terrain", "wait 0.02", "show", "wait 1", "show", shot, rest(0, 420), "show",
-			"hit bunker", "ball 0 50 420", "wait 0.02", "show"));
+		var output = Play(S(tee_off, shot, "ball 0 0 250", "spin 2", "hit Terrain", "wait 0.02", "show", "spin 0", "wait 0.02", "show", "wait 1", "show",
+			shot, rest(0, 420), "show", "hit bunker", "ball 0 50 420", "wait 0.02", "show"));
 		var shows = output.Split("gravity");
-		Assert.Contains("drag 1.5 FreezeAll", shows[0]);
-		Assert.Contains("\niron at", shows[1]);
-		Assert.DoesNotContain("\nwood at", shows[1]);
-		Assert.Contains("label \"Shots : 1\"", shows[1]);
-		Assert.Contains("iron_shot_audio", shows[2]);
-		Assert.Contains("\nputter at", shows[2]);
-		Assert.Contains("label \"5.3 YD\"", shows[2]);
-		Assert.Contains("drag 0.0", shows[3]);
+		Assert.Contains("drag 1.5 None", shows[0]);
+		Assert.Contains("drag 1.5 FreezeAll", shows[1]);
+		Assert.Contains("\niron at", shows[2]);
+		Assert.DoesNotContain("\nwood at", shows[2]);
+		Assert.Contains("label \"Shots : 1\"", shows[2]);
+		Assert.Contains("golfer at (-3.00, -1.50, 250.00)", shows[2]);
+		Assert.Contains("iron_shot_audio", shows[3]);
+		Assert.Contains("\nputter at", shows[3]);
+		Assert.Contains("label \"5.3 YD\"", shows[3]);
+		Assert.Contains("drag 0.0", shows[4]);
 	}
 
 	[Fact]
@@ -166,11 +168,14 @@ public class CourseTests
 	{
 		var steps = new List<string>(course);
 		for (int i = 0; i < 9; i++) steps.AddRange(S("anim ball_ins 1", "wait 20", i == 1 ? "show" : "wait 0", hole_in_one, "wait 6", "click 640 400"));
-		var output = Play(S(steps.ToArray(), "wait 1", "show", "wait 9", "show", "click 935 340", play, "click 640 70", forward, confirm, "prefs"));
+		var output = Play(S(steps.ToArray(), "wait 1", "show", "wait 9", "show", "click 935 340", play, "click 640 70", forward, confirm, "prefs",
+			next, next, next, next, "wait 0.1", "show"));
 		var shows = output.Split("gravity");
 		Assert.Contains("label \"02\" parhole_style (1147", shows[0]);
 		Assert.Contains("label \"04\" parhole_style (1007", shows[0]);
 		Assert.Contains("flag2 at", shows[0]);
+		var golfer = Vector(shows[0], "golfer", "at");
+		Assert.Equal(3, System.MathF.Sqrt((golfer[0] - 40) * (golfer[0] - 40) + golfer[2] * golfer[2]), 2);
 		Assert.Equal(9, Count(output, "scene: par3"));
 		Assert.Equal(4, Count(output, "ad: interstitial asked for"));
 		Assert.Contains("audio: golfer plays clap_go once", shows[1]);
@@ -181,6 +186,9 @@ public class CourseTests
 		Assert.Contains("scene: menu", shows[3]);
 		Assert.Contains("oakmont = 1", shows[3]);
 		Assert.Contains("course = par4", shows[3]);
+		Assert.Contains("scene: par4", shows[3]);
+		Assert.Contains("flag1 at", shows[3]);
+		Assert.DoesNotContain("flag2 at", shows[3]);
 	}
 
 	[Fact]

@@ -137,10 +137,12 @@ public class MenuTests
 	[Fact]
 	public void M13_name_of_three_or_more_starts_the_chosen_course()
 	{
-		var output = Play(play, next, next, next, next, next, "type ab", "show", "type Alexanderthegreat", "show", "click 1100 660", "prefs");
+		var output = Play(play, next, forward, confirm, forward, next, next, next, next, "type ab", "show", "type Alexanderthegreat", "show", "click 1100 660", "prefs", "wait 0.1", "show");
 		var shows = output.Split("gravity");
 		Assert.DoesNotContain("button next ", shows[0]);
 		Assert.Contains("button next ", shows[1]);
+		Assert.Contains("texture mail_top2", shows[2]);
+		Assert.Contains("texture mail_bottom2", shows[2]);
 		Assert.Contains("activity indicator started\nscene: par3", output);
 		Assert.Contains("name = Alexander\n", output);
 		Assert.Contains("first_play = 1", output);
