@@ -426,6 +426,15 @@ public class banda : MonoBehaviour {
 
 		//Initialization
 		public virtual void Start() {
+				// The scorecard outlives each hole's reload; a new round starts it clean.
+				if(hole == 0) {
+						score = new int[9];
+						dis_array = new int[9];
+						wh_array = new int[9];
+						ob_array = new int[9];
+						par_array = new int[9];
+						tscore = 0;
+				}
 				game_helper();
 				// Each hole object is named parP_N, P being its par.
 				par_num = int.Parse(hole_trans[hole].name.Substring(3, 1));

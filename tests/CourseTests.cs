@@ -203,6 +203,7 @@ public class CourseTests
 		Assert.DoesNotContain("shot_audio", shows[1]);
 		Assert.Contains("label \"02\" parhole_style (1147", shows[1]);
 		Assert.Contains("label \"01\" parhole_style (1147", shows[2]);
+		Assert.Contains("label \"Score : 0\"", shows[2]);
 		Assert.EndsWith("scene: menu\naudio: menu plays bg_music (loop)\n", output);
 	}
 
