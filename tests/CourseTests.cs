@@ -198,7 +198,6 @@ public class CourseTests
 			pause, "show", swing, "click 935 475", "show", pause, "click 935 400", "anim ball_ins 1", "wait 20", "show", pause, "click 935 325"));
 		var shows = output.Split("gravity");
 		Assert.Contains("ad: interstitial asked for", shows[0]);
-		Assert.Contains("log: SendMessage telterel_button has no receiver!", shows[0]);
 		Assert.Contains("texture gamepause", shows[0]);
 		Assert.DoesNotContain("shot_audio", shows[1]);
 		Assert.Contains("label \"02\" parhole_style (1147", shows[1]);

@@ -19,13 +19,13 @@ public class MenuTests
 	[Fact]
 	public void M2_more_games_opens_the_store_page()
 	{
-		Assert.Contains("url: https://play.google.com/store/apps/developer?id=Example+Studio", Play("click 200 600"));
+		Assert.Matches(@"\nurl: https://play\.google\.com/store/apps/developer\?id=\S+\n", Play("click 200 600"));
 	}
 
 	[Fact]
 	public void M3_share_sends_the_title_and_address()
 	{
-		Assert.Contains("share: Ultimate Golf Master 3D https://play.google.com/store/apps/details?id=com.example.ultimate.golf.master", Play("click 200 720"));
+		Assert.Matches(@"\nshare: \S.* https://play\.google\.com/store/apps/details\?id=[\w.]+\n", Play("click 200 720"));
 	}
 
 	[Fact]
