@@ -2,6 +2,7 @@
 // scene file would, and turns the commands read from standard input into the touch screen, the
 // animation curves and the physics.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -175,6 +176,9 @@ public static class Program
 
 	static Collision[] contacts = new Collision[0];
 
+	// What the physics reports at its next step, after the scripts' FixedUpdate, as in Unity.
+	static List<Action> reports = new List<Action>();
+
 	static void input(bool down, bool held, bool up, float x, float y)
 	{
 		Input.down = down;
@@ -222,27 +226,39 @@ public static class Program
 			case "wait":
 				Engine.wait(f(1));
 				break;
+			case "fps":
+				if (!(f(1) > 0)) throw new ArgumentException("N must be above 0");
+				Engine.step = 1 / f(1);
+				break;
 			case "anim":
 				Engine.live<Animator>().First().SetFloat(w[1], f(2));
 				break;
 			case "ball":
-				foreach (var c in contacts) Engine.send(ball(), "OnCollisionExit", c);
-				contacts = new Collision[0];
-				ball().transform.position = new Vector3(f(1), f(2), f(3));
+				var moved = ball().transform;
+				var to = new Vector3(f(1), f(2), f(3));
+				reports.Add(() =>
+				{
+					foreach (var c in contacts) Engine.send(moved.gameObject, "OnCollisionExit", c);
+					contacts = new Collision[0];
+					moved.position = to;
+				});
 				break;
 			case "spin":
 				ball().rigidbody.angularVelocity = new Vector3(f(1), 0, 0);
 				break;
 			case "hit":
 				var col = Engine.find(w[1]).GetComponent<Collider>();
-				if (col.isTrigger) Engine.send(ball(), "OnTriggerEnter", col);
-				else
+				var hit = ball().transform.gameObject;
+				reports.Add(() =>
 				{
-					var touch = new Collision { collider = col };
-					contacts = contacts.Append(touch).ToArray();
-					Engine.send(ball(), "OnCollisionEnter", touch);
-					Engine.send(ball(), "OnCollisionStay", touch);
-				}
+					if (col.isTrigger) Engine.send(hit, "OnTriggerEnter", col);
+					else
+					{
+						var touch = new Collision { collider = col };
+						contacts = contacts.Append(touch).ToArray();
+						Engine.send(hit, "OnCollisionEnter", touch);
+					}
+				});
 				break;
 			case "show":
 				show();
@@ -261,9 +277,11 @@ public static class Program
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.scenes["menu"] = build_menu;
 		Engine.scenes["par3"] = Engine.scenes["par4"] = Engine.scenes["par5"] = build_course;
-		// While the ball rests on a collider, the physics reports the contact each frame.
+		// While the ball rests on a collider, the physics reports the contact each step.
 		Engine.physics = () =>
 		{
+			foreach (var r in reports) r();
+			reports.Clear();
 			var b = ball();
 			if (b == null) contacts = new Collision[0];
 			foreach (var c in contacts) Engine.send(b, "OnCollisionStay", c);

@@ -11,7 +11,7 @@ public class ball_script : MonoBehaviour {
     thapa = false;
   }
   
-  void Update () {
+  void FixedUpdate () {
     // Freezes the ball once its spin falls below 0.8 after a bunker or terrain contact. thapa is
     // static, so all balls share it.
     if(!(rigidbody.angularVelocity.magnitude >= 0.8f) && thapa)
@@ -23,8 +23,8 @@ public class ball_script : MonoBehaviour {
     if(!isgrounded)
       rigidbody.drag = 0f;
     
-    // Cleared each frame and set again by OnCollisionStay while contact lasts, so the drag falls
-    // to zero once the ball is airborne.
+    // Cleared each physics step and set again by OnCollisionStay while contact lasts, so the drag
+    // falls to zero once the ball is airborne.
     isgrounded = false;
   }
   

@@ -883,9 +883,9 @@ public class menu : MonoBehaviour
 					banda.hole = 0;
 					
 					// The outfit preview may have left a browsed, unconfirmed texture on the
-					// shared materials. The confirmed banda_mat texture is reapplied here so that
-					// the loaded course shows the chosen outfit.
-					if(sel_character_index==0)
+					// shared materials. The confirmed banda_mat texture is reapplied to the
+					// confirmed character here so that the loaded course shows the chosen outfit.
+					if(controller.banda_set==0)
 					{
 						if(banda_mat == 0)
 						{
@@ -903,7 +903,7 @@ public class menu : MonoBehaviour
 							mail_bottom_mat.mainTexture = mail_bottom3;
 						}
 					}
-					else if(sel_character_index==1)
+					else if(controller.banda_set==1)
 						if(banda_mat == 0)
 						vincent_mat.mainTexture = vincent1;
 						else if(banda_mat == 1)

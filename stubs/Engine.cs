@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's player loop, for the host program that plays the engine's part:
-// scenes built by the host's builders, the frame loop (Awake, OnEnable, Start, Update, coroutines,
-// LateUpdate, OnGUI), level loading at the end of a frame, and messages found by method name.
+// scenes built by the host's builders, the frame loop (Awake, OnEnable, Start, FixedUpdate and the
+// physics each fixed step, Update, coroutines, LateUpdate, OnGUI), level loading at the end of a
+// frame, and messages found by method name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +12,10 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float step = 0.02f;
+		// The frame's length in seconds; the physics steps once every fixed_step of them.
+		public static float step = 0.02f;
+		public const float fixed_step = 0.02f;
+		static float physics_due;
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static List<GameObject> objects = new List<GameObject>();
 		public static Action physics;
@@ -150,7 +154,11 @@ namespace UnityEngine
 				var routine = call(b, "Start") as IEnumerator;
 				if (routine != null) start_coroutine(b, routine);
 			}
-			if (physics != null) physics();
+			for (physics_due += step; physics_due > fixed_step - 0.0001f; physics_due -= fixed_step)
+			{
+				foreach (var b in live<MonoBehaviour>()) call(b, "FixedUpdate");
+				if (physics != null) physics();
+			}
 			foreach (var b in live<MonoBehaviour>()) call(b, "Update");
 			foreach (var r in routines.ToArray())
 				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);

@@ -96,19 +96,20 @@ public class CourseTests
 	[Fact]
 	public void C5_ball_at_rest_freezes_and_sets_up_the_next_club()
 	{
-		var output = Play(S(tee_off, shot, "ball 0 0 250", "spin 2", "hit Terrain", "wait 0.02", "show", "spin 0", "wait 0.02", "show", "wait 1", "show",
-			shot, rest(0, 420), "show", "hit bunker", "ball 0 50 420", "wait 0.02", "show"));
+		var output = Play(S(tee_off, shot, "fps 100", "ball 0 0 250", "spin 2", "hit Terrain", "wait 0.02", "show", "wait 0.01", "show", "fps 50",
+			"spin 0", "wait 0.02", "show", "wait 1", "show", shot, rest(0, 420), "show", "hit bunker", "ball 0 50 420", "wait 0.04", "show"));
 		var shows = output.Split("gravity");
 		Assert.Contains("drag 1.5 None", shows[0]);
-		Assert.Contains("drag 1.5 FreezeAll", shows[1]);
-		Assert.Contains("\niron at", shows[2]);
-		Assert.DoesNotContain("\nwood at", shows[2]);
-		Assert.Contains("label \"Shots : 1\"", shows[2]);
-		Assert.Contains("golfer at (-3.00, -1.50, 250.00)", shows[2]);
-		Assert.Contains("iron_shot_audio", shows[3]);
-		Assert.Contains("\nputter at", shows[3]);
-		Assert.Contains("label \"5.3 YD\"", shows[3]);
-		Assert.Contains("drag 0.0", shows[4]);
+		Assert.Contains("drag 1.5 None", shows[1]);
+		Assert.Contains("drag 1.5 FreezeAll", shows[2]);
+		Assert.Contains("\niron at", shows[3]);
+		Assert.DoesNotContain("\nwood at", shows[3]);
+		Assert.Contains("label \"Shots : 1\"", shows[3]);
+		Assert.Contains("golfer at (-3.00, -1.50, 250.00)", shows[3]);
+		Assert.Contains("iron_shot_audio", shows[4]);
+		Assert.Contains("\nputter at", shows[4]);
+		Assert.Contains("label \"5.3 YD\"", shows[4]);
+		Assert.Contains("drag 0.0", shows[5]);
 	}
 
 	[Fact]
@@ -194,8 +195,9 @@ public class CourseTests
 	[Fact]
 	public void C10_pause_menu_resumes_restarts_and_leaves()
 	{
-		var output = Play(S(course, "anim ball_ins 1", "wait 20", hole_in_one, "wait 6", "click 640 400", "anim ball_ins 1", "wait 20",
-			pause, "show", swing, "click 935 475", "show", pause, "click 935 400", "anim ball_ins 1", "wait 20", "show", pause, "click 935 325"));
+		var output = Play(S(course, "anim ball_ins 1", "wait 20", shot, "ball 100 20 250", "hit Water", "wait 16", hole_in_one, "wait 6", "click 640 400",
+			"anim ball_ins 1", "wait 20", pause, "show", swing, "click 935 475", "show", pause, "click 935 400", "anim ball_ins 1", "wait 20", "show",
+			hole_in_one, "wait 6", "show", "click 640 400", "anim ball_ins 1", "wait 20", pause, "click 935 325"));
 		var shows = output.Split("gravity");
 		Assert.Contains("ad: interstitial asked for", shows[0]);
 		Assert.Contains("texture gamepause", shows[0]);
@@ -203,6 +205,7 @@ public class CourseTests
 		Assert.Contains("label \"02\" parhole_style (1147", shows[1]);
 		Assert.Contains("label \"01\" parhole_style (1147", shows[2]);
 		Assert.Contains("label \"Score : 0\"", shows[2]);
+		Assert.Contains("label \"0\" scorecard_white (1070, 525, 132, 55)", shows[3]);
 		Assert.EndsWith("scene: menu\naudio: menu plays bg_music (loop)\n", output);
 	}
 

@@ -137,12 +137,14 @@ public class MenuTests
 	[Fact]
 	public void M13_name_of_three_or_more_starts_the_chosen_course()
 	{
-		var output = Play(play, next, forward, confirm, forward, next, next, next, next, "type ab", "show", "type Alexanderthegreat", "show", "click 1100 660", "prefs", "wait 0.1", "show");
+		var output = Play(play, next, forward, confirm, forward, next, next, next, next, "type ab", "show", "type Alexanderthegreat", "show", "click 1100 660", "prefs", "wait 0.1", "show",
+			"anim ball_ins 1", "wait 20", "click 640 40", "click 935 325", play, "click 380 70", forward, forward, "click 120 70", forward, next, next, "wait 0.1", "show");
 		var shows = output.Split("gravity");
 		Assert.DoesNotContain("button next ", shows[0]);
 		Assert.Contains("button next ", shows[1]);
 		Assert.Contains("texture mail_top2", shows[2]);
 		Assert.Contains("texture mail_bottom2", shows[2]);
+		Assert.Contains("mail at (-3.00, 0.00, 0.00) rot (0.00, 0.00, 0.00) scale (1.00, 1.00, 1.00) texture mail_top2", shows[3]);
 		Assert.Contains("activity indicator started\nscene: par3", output);
 		Assert.Contains("name = Alexander\n", output);
 		Assert.Contains("first_play = 1", output);
