@@ -133,7 +133,7 @@ public class banda : MonoBehaviour {
 		public virtual void Awake() {
 				Time.timeScale = 1;
 				//animator object attached to banda
-				anim = gameObject.GetComponent("Animator") as Animator;
+				anim = gameObject.GetComponent<Animator>();
 				
 				// Child order inside club_bag matters: index i is set i.
 				if(danda_set == 0){

@@ -89,7 +89,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return components.Find(c => c is T) as T; }
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
@@ -108,7 +107,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
 	}
 
