@@ -14,7 +14,7 @@ public class ball_script : MonoBehaviour {
   void FixedUpdate () {
     // Freezes the ball once its spin falls below 0.8 after a bunker or terrain contact. thapa is
     // static, so all balls share it.
-    if(!(rigidbody.angularVelocity.magnitude >= 0.8f) && thapa)
+    if(rigidbody.angularVelocity.magnitude < 0.8f && thapa)
     {
       rigidbody.constraints = RigidbodyConstraints.FreezeAll;
       banda.ball_stop = true;

@@ -555,7 +555,7 @@ public class banda : MonoBehaviour {
 						}
 				}
 
-				if(state == game_state.tee_put && !(anim.GetFloat("ball_ins") < 1.0f) && !ball_ins) {
+				if(state == game_state.tee_put && anim.GetFloat("ball_ins") >= 1.0f && !ball_ins) {
 						ball_ins = true;
 						gaind.SetActive(false);
 						// The ball spawns only once per hole, when the animator's "ball_ins" curve
@@ -676,7 +676,7 @@ public class banda : MonoBehaviour {
 				} 
 
 				if(shot_hit) {
-						if(!(anim.GetFloat("value") < 1.0f)) {
+						if(anim.GetFloat("value") >= 1.0f) {
 								shot_hit = false;
 								StartCoroutine(hit_power());
 						}
