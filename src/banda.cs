@@ -610,15 +610,7 @@ public class banda : MonoBehaviour {
 						} else {
 								transform.position = new Vector3(idle_transform_banda.transform.position.x, ball.transform.position.y - 1.5f, idle_transform_banda.transform.position.z);
 								transform.LookAt(ball.transform);
-								Vector3 temp_rot = transform.eulerAngles;
-								temp_rot.y = transform.eulerAngles.y+31;
-								transform.eulerAngles = temp_rot;
-								temp_rot = transform.eulerAngles;
-								temp_rot.x = 0;
-								transform.eulerAngles = temp_rot;
-								temp_rot = transform.eulerAngles;
-								temp_rot.z = 0;
-								transform.eulerAngles = temp_rot;
+								transform.eulerAngles = new Vector3(0, transform.eulerAngles.y+31, 0);
 						}
 				}
 
