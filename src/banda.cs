@@ -915,7 +915,7 @@ public class banda : MonoBehaviour {
 								GUI.Label(new Rect(1070,p_height, 132, 55), twh_count.ToString(), scorecard_white);
 						}
 				}
-                if (GUI.Button(new Rect(0, 0, 1280, 800), string.Empty, ls))
+                if (GUI.Button(new Rect(0, 0, native_width, native_height), string.Empty, ls))
                 {
                     // Going to the next hole reloads the same scene with the static hole index
                     // raised by one. After hole index 8, the game-over flow runs instead.
@@ -1033,28 +1033,28 @@ public class banda : MonoBehaviour {
 									}
 
 								//par number in the top right
-									GUI.DrawTexture(new Rect(1280 - (par_hole.width+10), 5, par_hole.width, par_hole.height), par_hole);
+									GUI.DrawTexture(new Rect(native_width - (par_hole.width+10), 5, par_hole.width, par_hole.height), par_hole);
 									GUI.Label(new Rect(1007, 95, 200, 60), "0"+par_num.ToString(), parhole_style);
 									GUI.Label(new Rect(1147, 95, 200, 60), "0"+(hole+1).ToString(), parhole_style);
 
 									//wind icon on the right
 									if(wind_dir) {
-											GUI.DrawTexture (new Rect(1280 - (wind_rite.width + 50), par_hole.height+15, wind_rite.width, wind_rite.height), wind_rite);
+											GUI.DrawTexture (new Rect(native_width - (wind_rite.width + 50), par_hole.height+15, wind_rite.width, wind_rite.height), wind_rite);
 									} else {
-											GUI.DrawTexture (new Rect(1280 - (wind_rite.width + 50), par_hole.height+15, wind_rite.width, wind_rite.height), wind_left);
+											GUI.DrawTexture (new Rect(native_width - (wind_rite.width + 50), par_hole.height+15, wind_rite.width, wind_rite.height), wind_left);
 									}
 										
 									GUI.Label(new Rect(1005, 205, 400, 60), wind.ToString("F1") + " MPH", wind_style);
 
 									//distnace from flag icon on the right
-									GUI.DrawTexture(new Rect(1280 - (wind_rite.width + 50), par_hole.height+25 + wind_rite.height, distance_bg.width, distance_bg.height), distance_bg);
+									GUI.DrawTexture(new Rect(native_width - (wind_rite.width + 50), par_hole.height+25 + wind_rite.height, distance_bg.width, distance_bg.height), distance_bg);
 									if(distance > 180) {
 											// The displayed yards use different divisors for long
 											// shots (2.5) and putts (15). For example, 300 units
 											// shows as 120.0 YD and 150 units shows as 10.0 YD.
-											GUI.Label(new Rect(1280 - (wind_rite.width + 50), par_hole.height+46 + wind_rite.height, distance_bg.width, distance_bg.height), (distance/2.5f).ToString("F1") + " YD", distance_style);
+											GUI.Label(new Rect(native_width - (wind_rite.width + 50), par_hole.height+46 + wind_rite.height, distance_bg.width, distance_bg.height), (distance/2.5f).ToString("F1") + " YD", distance_style);
 									} else {
-											GUI.Label(new Rect(1280 - (wind_rite.width + 50), par_hole.height+46 + wind_rite.height, distance_bg.width, distance_bg.height), (distance/15).ToString("F1") + " YD", distance_style);
+											GUI.Label(new Rect(native_width - (wind_rite.width + 50), par_hole.height+46 + wind_rite.height, distance_bg.width, distance_bg.height), (distance/15).ToString("F1") + " YD", distance_style);
 									}
 								
 									} else if(state == game_state.tee_put || state == game_state.prepare) {

@@ -362,7 +362,7 @@ public class menu : MonoBehaviour
 			else if(ishelp)
 			{
 				// vslide is zero or negative, so the page moves upward as the user drags.
-				GUI.DrawTexture(new Rect(0, vslide,1280,2010),help_bg);
+				GUI.DrawTexture(new Rect(0, vslide,native_width,2010),help_bg);
 			}
 			else if(isquit)
 			{
