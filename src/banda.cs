@@ -48,8 +48,8 @@ public class banda : MonoBehaviour {
 		private float wind;
 		
 		//Variables for Power and Kaala parameters
-		private float p_height, p_width, mango, variable, h_variable, power_timer, power_factor = 0, uni_power_factor;
-		private float amb_chuppo;
+		private float p_height, p_width, shashka_timer, shashka_width, shashka_height, power_timer, power_factor = 0, uni_power_factor;
+		private float power_bar_y;
 		private float kaala_time, kaala_time_temp;
 		
 		//bool variables
@@ -634,12 +634,12 @@ public class banda : MonoBehaviour {
 								if(!inc_dec) {
 										power_timer += Time.deltaTime/4;
 										power_factor = Mathf.Lerp(0, 1.36f, power_timer);
-										amb_chuppo = Mathf.Lerp(-3, 0, power_timer);
+										power_bar_y = Mathf.Lerp(-3, 0, power_timer);
 										Vector3 temp_scale = pb_pb.transform.localScale;
 										temp_scale.y = power_factor;
 										pb_pb.transform.localScale = temp_scale;
 										Vector3 temp_pos = pb_pb.transform.localPosition;
-										temp_pos.y = amb_chuppo;
+										temp_pos.y = power_bar_y;
 										pb_pb.transform.localPosition = temp_pos;
 		
 										// This exact comparison holds because Mathf.Lerp clamps
@@ -661,7 +661,7 @@ public class banda : MonoBehaviour {
 								uni_power_factor = power_factor*3.7f;
 								power_timer = 0;
 								power_factor = 0;
-								amb_chuppo = -3;
+								power_bar_y = -3;
 								inc_dec = false;
 								action();
 						}
@@ -948,10 +948,10 @@ public class banda : MonoBehaviour {
 
 		//This function shows up the "eagle" "bogey" etc
 		public virtual void shashka_show() {
-				mango += Time.deltaTime/2;
-				variable = Mathf.Lerp(0, text_to_display.width, mango);				
-				h_variable = Mathf.Lerp(0, text_to_display.height, mango);			
-				GUI.DrawTexture(new Rect(native_width/2 - variable/2, native_height/2 - h_variable/2, variable, h_variable), text_to_display);
+				shashka_timer += Time.deltaTime/2;
+				shashka_width = Mathf.Lerp(0, text_to_display.width, shashka_timer);				
+				shashka_height = Mathf.Lerp(0, text_to_display.height, shashka_timer);			
+				GUI.DrawTexture(new Rect(native_width/2 - shashka_width/2, native_height/2 - shashka_height/2, shashka_width, shashka_height), text_to_display);
 		}
 
 		public virtual void panga_show() {

@@ -85,7 +85,7 @@ public class menu : MonoBehaviour
 	int sel_weather_index;
 	int sel_kit_index;
 	[System.NonSerialized]
-	public static bool bol_ = true;
+	public static bool show_title_ad = true;
 	
 	int banda_mat;
 	
@@ -261,10 +261,10 @@ public class menu : MonoBehaviour
 		{
 			if(isplay)
 			{
-				if(bol_)
+				if(show_title_ad)
 				{
 					AdsManager.SharedObject().ShowInterstitialAd();
-					bol_ = false;	
+					show_title_ad = false;	
 				}
 				
 				GUI.DrawTexture(new Rect(480,150,title.width,title.height),title);
